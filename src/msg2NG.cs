@@ -23,8 +23,8 @@ namespace bulkClient
             try
             {
                 String URIString = "http://" + NGip + ":" + NGport + "/api?action=sendmessage&" +
-                               "username=" + NGusername + "&password=" + NGpassword +
-                               "&recipient=" + Recipient + "&messagetype=SMS:TEXT&messagedata=" + Message;
+                               "username=" + Uri.EscapeDataString(NGusername) + "&password=" + Uri.EscapeDataString(NGpassword) +
+                               "&recipient=" + Uri.EscapeDataString(Recipient) + "&messagetype=SMS:TEXT&messagedata=" + Uri.EscapeDataString(Message);
                 if (this.Sendondate != string.Empty)
                 {
                     URIString = URIString + "&sendondate=" + Sendondate;
