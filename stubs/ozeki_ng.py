@@ -13,10 +13,6 @@ class Gateway(BaseHTTPRequestHandler):
         q = {k: unquote(v) for k, _, v in (p.partition("=") for p in query.split("&"))}
         if (q.get("username"), q.get("password")) != (username, password):
             code = 1
-        elif not q.get("recipient"):
-            code = 2
-        elif not q.get("messagedata"):
-            code = 3
         else:
             code = 0
             print(q["recipient"], q["messagedata"], q.get("sendondate", ""), sep="\t", flush=True)

@@ -12,17 +12,15 @@ check() {
     if [ "$1" = "$2" ]; then pass=$((pass + 1)); else fail=$((fail + 1)); echo "FAIL $3: '$1'"; fi
 }
 
-send secret +36201111111 'Hello world'
+send secret +36201111111 'Café & tea'
 check "$r" $'Message sent\n0' "send now"
-check "$(tail -n 1 "$out")" $'+36201111111\tHello world\t' "send now, at the gateway"
+check "$(tail -n 1 "$out")" $'+36201111111\tCafé & tea\t' "send now, at the gateway"
 send secret +36201111111 Later '2026-12-24 10:00:00'
 check "$r" $'Message sent\n0' "send on a date"
 check "$(tail -n 1 "$out")" $'+36201111111\tLater\t2026-12-24 10:00:00' "send on a date, at the gateway"
-send secret +36201111111 'Café & tea'
-check "$(tail -n 1 "$out")" $'+36201111111\tCafé & tea\t' "& and é, at the gateway"
 send wrong +36201111111 Hi
 check "$r" $'Message not sent\n1' "wrong password"
-check "$(wc -l < "$out")" 3 "wrong password, at the gateway"
+check "$(wc -l < "$out")" 2 "wrong password, at the gateway"
 
 echo "$pass passed, $fail failed"
 [ $fail = 0 ]
