@@ -34,7 +34,7 @@ namespace bulkClient
                 myRequest.Method = "GET";
 
                 WebResponse myResponse = myRequest.GetResponse();
-                StreamReader sr = new StreamReader(myResponse.GetResponseStream(), System.Text.Encoding.UTF8);
+                StreamReader sr = new StreamReader(myResponse.GetResponseStream(), Encoding.UTF8);
 
                 XmlDocument xmldoc = new XmlDocument();
                 xmldoc.XmlResolver = null;
