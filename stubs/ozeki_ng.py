@@ -2,15 +2,14 @@
 # Usage: python3 stubs/ozeki_ng.py PORT USERNAME PASSWORD
 import sys
 from http.server import BaseHTTPRequestHandler, HTTPServer
-from urllib.parse import unquote
+from urllib.parse import parse_qsl
 
 port, username, password = sys.argv[1:4]
 
 
 class Gateway(BaseHTTPRequestHandler):
     def do_GET(self):
-        query = self.path.partition("?")[2]
-        q = {k: unquote(v) for k, _, v in (p.partition("=") for p in query.split("&"))}
+        q = dict(parse_qsl(self.path.partition("?")[2]))
         if (q.get("username"), q.get("password")) != (username, password):
             code = 1
         else:

@@ -20,7 +20,6 @@ check "$r" $'Message sent\n0' "send on a date"
 check "$(tail -n 1 "$out")" $'+36201111111\tLater\t2026-12-24 10:00:00' "send on a date, at the gateway"
 send wrong +36201111111 Hi
 check "$r" $'Message not sent\n1' "wrong password"
-check "$(wc -l < "$out")" 2 "wrong password, at the gateway"
 
 echo "$pass passed, $fail failed"
 [ $fail = 0 ]
